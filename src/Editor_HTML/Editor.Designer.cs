@@ -43,6 +43,194 @@ namespace Editor_HTML {
 		}
 
 		#region Windows Form Designer generated code
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
+            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.textBox2 = new System.Windows.Forms.TextBox();
+            this.textBox3 = new System.Windows.Forms.TextBox();
+            this.button1 = new System.Windows.Forms.Button();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.setDir = new System.Windows.Forms.OpenFileDialog();
+            this.button2 = new System.Windows.Forms.Button();
+            this.button3 = new System.Windows.Forms.Button();
+            this.radioButton1 = new System.Windows.Forms.RadioButton();
+            this.radioButton2 = new System.Windows.Forms.RadioButton();
+            this.button4 = new System.Windows.Forms.Button();
+            this.checkBox1 = new System.Windows.Forms.CheckBox();
+            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.tabPage2 = new System.Windows.Forms.TabPage();
+            this.statusBar1 = new System.Windows.Forms.StatusBar();
+            this.button5 = new System.Windows.Forms.Button();
+            this.helpProvider1 = new System.Windows.Forms.HelpProvider();
+            this.tabControl1.SuspendLayout();
+            this.tabPage1.SuspendLayout();
+            this.tabPage2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // label1
+            // 
+            this.label1.Location = new System.Drawing.Point(8, 12);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(50, 20);
+            this.label1.Text = "Папка:";
+            // 
+            // textBox1
+            // 
+            this.textBox1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.textBox1.Location = new System.Drawing.Point(60, 9);
+            this.textBox1.Name = "textBox1";
+            this.textBox1.Size = new System.Drawing.Size(490, 20);
+            this.toolTip1.SetToolTip(this.textBox1, "Папка с файлами HTML");
+            // 
+            // button1
+            // 
+            this.button1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.button1.Location = new System.Drawing.Point(556, 8);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(36, 22);
+            this.button1.Text = "...";
+            this.toolTip1.SetToolTip(this.button1, "Выбрать любой файл в папке");
+            this.button1.Click += new System.EventHandler(this.ViewFolder);
+            // 
+            // setDir
+            // 
+            this.setDir.Filter = "Файлы HTML|*.htm;*.html|Все файлы|*.*";
+            this.setDir.Title = "Выберите любой файл в папке";
+            // 
+            // button2
+            // 
+            this.button2.Location = new System.Drawing.Point(8, 40);
+            this.button2.Name = "button2";
+            this.button2.Size = new System.Drawing.Size(110, 25);
+            this.button2.Text = "Настройки";
+            this.button2.Click += new System.EventHandler(this.StartSettings);
+            // 
+            // button3
+            // 
+            this.button3.Location = new System.Drawing.Point(126, 40);
+            this.button3.Name = "button3";
+            this.button3.Size = new System.Drawing.Size(130, 25);
+            this.button3.Text = "Очистить мусор";
+            this.toolTip1.SetToolTip(this.button3, "Удалить пустые атрибуты, пустые теги и лишние символы");
+            this.button3.Click += new System.EventHandler(this.CleanRubbish);
+            // 
+            // button5
+            // 
+            this.button5.Location = new System.Drawing.Point(264, 40);
+            this.button5.Name = "button5";
+            this.button5.Size = new System.Drawing.Size(110, 25);
+            this.button5.Text = "Отчет";
+            this.button5.Click += new System.EventHandler(this.button5_Click);
+            // 
+            // radioButton1
+            // 
+            this.radioButton1.Location = new System.Drawing.Point(8, 72);
+            this.radioButton1.Name = "radioButton1";
+            this.radioButton1.Size = new System.Drawing.Size(110, 24);
+            this.radioButton1.Text = "Подстрока";
+            this.radioButton1.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            // 
+            // radioButton2
+            // 
+            this.radioButton2.Location = new System.Drawing.Point(126, 72);
+            this.radioButton2.Name = "radioButton2";
+            this.radioButton2.Size = new System.Drawing.Size(110, 24);
+            this.radioButton2.Text = "Структура";
+            // 
+            // checkBox1
+            // 
+            this.checkBox1.Location = new System.Drawing.Point(264, 72);
+            this.checkBox1.Name = "checkBox1";
+            this.checkBox1.Size = new System.Drawing.Size(160, 24);
+            this.checkBox1.Text = "Только атрибуты";
+            this.toolTip1.SetToolTip(this.checkBox1, "Заменить атрибуты первого тега структуры");
+            // 
+            // textBox2
+            // 
+            this.textBox2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBox2.Multiline = true;
+            this.textBox2.Name = "textBox2";
+            this.textBox2.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+            this.helpProvider1.SetHelpString(this.textBox2, "Текст после ### не учитывается");
+            // 
+            // textBox3
+            // 
+            this.textBox3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBox3.Multiline = true;
+            this.textBox3.Name = "textBox3";
+            this.textBox3.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+            this.helpProvider1.SetHelpString(this.textBox3, "Текст после ### не учитывается");
+            // 
+            // tabPage1
+            // 
+            this.tabPage1.Controls.Add(this.textBox2);
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Text = "Что искать";
+            // 
+            // tabPage2
+            // 
+            this.tabPage2.Controls.Add(this.textBox3);
+            this.tabPage2.Name = "tabPage2";
+            this.tabPage2.Text = "На что заменить";
+            // 
+            // tabControl1
+            // 
+            this.tabControl1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.tabControl1.Controls.Add(this.tabPage1);
+            this.tabControl1.Controls.Add(this.tabPage2);
+            this.tabControl1.Location = new System.Drawing.Point(8, 100);
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.Size = new System.Drawing.Size(584, 250);
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
+            // 
+            // button4
+            // 
+            this.button4.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+            this.button4.Location = new System.Drawing.Point(482, 358);
+            this.button4.Name = "button4";
+            this.button4.Size = new System.Drawing.Size(110, 25);
+            this.button4.Text = "Старт";
+            this.toolTip1.SetToolTip(this.button4, "Заменить во всех файлах");
+            this.button4.Click += new System.EventHandler(this.StartEdit);
+            // 
+            // statusBar1
+            // 
+            this.statusBar1.Name = "statusBar1";
+            // 
+            // Editor
+            // 
+            this.ClientSize = new System.Drawing.Size(600, 412);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.button2);
+            this.Controls.Add(this.button3);
+            this.Controls.Add(this.button5);
+            this.Controls.Add(this.radioButton1);
+            this.Controls.Add(this.radioButton2);
+            this.Controls.Add(this.checkBox1);
+            this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.button4);
+            this.Controls.Add(this.statusBar1);
+            this.Name = "Editor";
+            this.Text = "Редактор HTML";
+            this.Load += new System.EventHandler(this.ApplicationRun);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ApplicationExit);
+            this.tabPage1.ResumeLayout(false);
+            this.tabPage1.PerformLayout();
+            this.tabPage2.ResumeLayout(false);
+            this.tabPage2.PerformLayout();
+            this.tabControl1.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
         private System.Windows.Forms.TextBox textBox1;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox textBox2;
@@ -194,18 +382,18 @@ namespace Editor_HTML {
                 Vewev.UserTeg = UserTeg;
                 Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
                 Vewev.Stylize = Stylize;
-                statusBar1.Text = (dir + file).Substring(textBox1.Text.Length);
-                Vewev.DeleteRubbish(dir + file);
+                statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
+                Vewev.DeleteRubbish(dir + file.Name);
                 ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
                 ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
-                ReportFile[ReportIndex] = (dir + file).Substring(textBox1.Text.Length);
+                ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
                 ChangeFiles[ReportIndex] = Vewev.ChangeFile;
                 ReportIndex++;
             }
             if (AllSubdirectory) {
                 System.IO.DirectoryInfo[] SubDirInfo = dirInfo.GetDirectories();
                 foreach (System.IO.DirectoryInfo subdir in SubDirInfo)
-                    CleanAllFiles(dir + subdir + @"\", expl);
+                    CleanAllFiles(dir + subdir.Name + @"\", expl);
             }
             return;
         }
@@ -358,18 +546,18 @@ namespace Editor_HTML {
                 Vewev.UserTeg = UserTeg;
                 Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
                 Vewev.Stylize = Stylize;
-                statusBar1.Text = (dir + file).Substring(textBox1.Text.Length);
-                Vewev.RemoveStruct(dir + file, textBox2.Text, textBox3.Text);
+                statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
+                Vewev.RemoveStruct(dir + file.Name, textBox2.Text, textBox3.Text);
                 ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
                 ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
-                ReportFile[ReportIndex] = (dir + file).Substring(textBox1.Text.Length);
+                ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
                 ChangeFiles[ReportIndex] = Vewev.ChangeFile;
                 ReportIndex++;
             }
             if (AllSubdirectory) {
                 System.IO.DirectoryInfo[] SubDirInfo = dirInfo.GetDirectories();
                 foreach (System.IO.DirectoryInfo subdir in SubDirInfo)
-                    RemoveAllStructs(dir + subdir + @"\", expl);
+                    RemoveAllStructs(dir + subdir.Name + @"\", expl);
             }
             return;
         }
@@ -388,18 +576,18 @@ namespace Editor_HTML {
                 Vewev.UserTeg = UserTeg;
                 Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
                 Vewev.Stylize = Stylize;
-                statusBar1.Text = (dir + file).Substring(textBox1.Text.Length);
-                Vewev.RemoveLetter(dir + file, textBox2.Text, textBox3.Text);
+                statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
+                Vewev.RemoveLetter(dir + file.Name, textBox2.Text, textBox3.Text);
                 ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
                 ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
-                ReportFile[ReportIndex] = (dir + file).Substring(textBox1.Text.Length);
+                ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
                 ChangeFiles[ReportIndex] = Vewev.ChangeFile;
                 ReportIndex++;
             }
             if (AllSubdirectory) {
                 System.IO.DirectoryInfo[] SubDirInfo = dirInfo.GetDirectories();
                 foreach (System.IO.DirectoryInfo subdir in SubDirInfo)
-                    RemoveInAllFiles(dir + subdir + @"\", expl);
+                    RemoveInAllFiles(dir + subdir.Name + @"\", expl);
             }
             return;
         }
@@ -418,18 +606,18 @@ namespace Editor_HTML {
                 Vewev.UserTeg = UserTeg;
                 Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
                 Vewev.Stylize = Stylize;
-                statusBar1.Text = (dir + file).Substring(textBox1.Text.Length);
-                Vewev.RemoveProperty(dir + file, textBox2.Text, textBox3.Text);
+                statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
+                Vewev.RemoveProperty(dir + file.Name, textBox2.Text, textBox3.Text);
                 ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
                 ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
-                ReportFile[ReportIndex] = (dir + file).Substring(textBox1.Text.Length);
+                ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
                 ChangeFiles[ReportIndex] = Vewev.ChangeFile;
                 ReportIndex++;
             }
             if (AllSubdirectory) {
                 System.IO.DirectoryInfo[] SubDirInfo = dirInfo.GetDirectories();
                 foreach (System.IO.DirectoryInfo subdir in SubDirInfo)
-                    RemovePropertyInAllFiles(dir + subdir + @"\", expl);
+                    RemovePropertyInAllFiles(dir + subdir.Name + @"\", expl);
             }
             return;
         }

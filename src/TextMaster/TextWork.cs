@@ -123,6 +123,7 @@ namespace TextMaster
             // dropped from Position, so the tag check below sees those tags as empty.
             if (rubbishSettings[2]) RemoveWorkLetter(Matrix, TextPosition, TextValue);//Удаление букв из строки
             if (rubbishSettings[0]) DeleteEmplyProperty(Matrix);//Удаление пустых свойств
+            if (rubbishSettings[1]) MasterAllSufficientTeg(Matrix, ref TextPosition, ref TextValue);//Цельные теги не пусты
             if (rubbishSettings[1]) DeleteEmplyTegs(Matrix, TextPosition, hierarchy);//Удаление пустых тегов
             RemoveFile(CreateText(Matrix, TextPosition, TextValue, hierarchy, stylize), FileName);
         }
@@ -178,10 +179,18 @@ namespace TextMaster
             for (int i = 1; Matrix[1, i] != null; i++)
             {
                 Current = Matrix[1, i];
-                // A tag blanked by DeleteEmplyTegs is skipped without advancing num. A blanked tag
-                // must therefore never own a text entry, or Position[num] stays behind i and no
-                // later text is written.
-                if (Current == "") { continue; }
+                // A tag blanked by DeleteEmplyTegs is skipped, but the text after it is written, so
+                // Position[num] never stays behind i.
+                if (Current == "")
+                {
+                    if (Position[num] == i)
+                    {
+                        OutText += TextValue[num];
+                        num++;
+                        nextEndLine = true;
+                    }
+                    continue;
+                }
                 for (int j = 2; Matrix[j, i] != null; j++)
                     if (Matrix[j, i] != "")
                         Current = Current + " " + Matrix[j, i];
@@ -268,9 +277,8 @@ namespace TextMaster
             streamWriter.Write(outFile);
             streamWriter.Close();
             fileStream.Close();
-            // The size after is the length of the written string in characters, while the size
-            // before is a byte count.
-            afterFileSize = outFile.Length;
+            // The size after is the length of the written file in bytes, like the size before.
+            afterFileSize = (int)new System.IO.FileInfo(OutFileName).Length;
         }
 
         /// <summary>
@@ -359,10 +367,12 @@ namespace TextMaster
                         if (view.AllNull(TextValue[i]) && rubbishSettings[1])
                         {
                             // Both arrays shift together so each text stays paired with its tag
-                            // index.
+                            // index. The text moved into slot i starts again from the first pair.
                             view.MoveMass(TextValue, i);
                             view.MoveMass(Position, i);
                             changeFile = true;
+                            i--;
+                            break;
                         }
                     }
                 }
@@ -385,9 +395,8 @@ namespace TextMaster
             string result = viewText.RemoveSubString(input, SubString, RemoveString, 0);
             // The file is written back even when nothing matched.
             RemoveFile(result, RemoverFileName);
-            // Only a change in length marks the file as changed; a replacement of the same length
-            // leaves changeFile false.
-            if (result.Length != input.Length)
+            // Any change of the text marks the file as changed.
+            if (result != input)
                 changeFile = true;
         }
 
@@ -538,9 +547,15 @@ namespace TextMaster
                     }
                     i = RemovePosition[1, numRemorak];
                     // File text entries inside the removed block are skipped; the 0 check stops at
-                    // the end of the list.
-                    while (i >= TextPositionFile[num] && TextPositionFile[num] != 0)
+                    // the end of the list. The text after its closing tag follows the replacement.
+                    while (i > TextPositionFile[num] && TextPositionFile[num] != 0)
                         num++;
+                    if (TextPositionFile[num] == i)
+                    {
+                        OutText += FileTextValue[num];
+                        num++;
+                        nextEndLine = true;
+                    }
                     numRemorak++;
                 }
                 else

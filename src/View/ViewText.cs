@@ -15,10 +15,10 @@ namespace View
         /// <returns></returns>
         public string SetFolder(string Path)
         {
-            // The result runs up to and including the last backslash: "C:\site\index.htm" gives
-            // "C:\site\". With no backslash the whole path comes back.
+            // The result runs up to and including the last backslash or slash: "C:\site\index.htm"
+            // gives "C:\site\". With neither the whole path comes back.
             for (int i = Path.Length; i != 0; i--)
-                if (Path[i - 1] == '\\')
+                if (Path[i - 1] == '\\' || Path[i - 1] == '/')
                     return Path.Substring(0, i);
             return Path;
         }
@@ -93,9 +93,9 @@ namespace View
         /// <returns></returns>
         public string SetFileName(string Path)
         {
-            // The result is the part after the last backslash.
+            // The result is the part after the last backslash or slash.
             for (int i = Path.Length - 1; i != 0; i--)
-                if (Path[i] == '\\')
+                if (Path[i] == '\\' || Path[i] == '/')
                     return Path.Substring(i + 1);
             return Path;
         }
