@@ -130,6 +130,7 @@ namespace RubbishBox {
             this.label2.Location = new System.Drawing.Point(24, 172);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(386, 18);
+            this.label2.UseMnemonic = false;
             this.label2.Text = "Пары через пробел: что искать, на что заменить (\"&nbsp;\" \" \")";
             this.textBox3.Location = new System.Drawing.Point(24, 192);
             this.textBox3.Name = "textBox3";
