@@ -46,10 +46,9 @@ public class EditorTests : IDisposable
     }
 
     // Each dialog that opens takes the next answer; the report dialog is read and closed.
-    void Answer(params Action<Form>[] answers)
+    void Answer(Action<Form> answer)
     {
-        foreach (Action<Form> answer in answers)
-            Answers.Enqueue(answer);
+        Answers.Enqueue(answer);
     }
 
     void Dialogs(object sender, EventArgs e)
@@ -142,13 +141,21 @@ public class EditorTests : IDisposable
     {
         Editor editor = Open();
         Find<TextBox>(editor, "textBox2").Text = "<div class=\"ad\">\r\nx</div>";
+        Find<TextBox>(editor, "textBox3").Text = "<p>new</p>";
         Find<RadioButton>(editor, "radioButton2").Checked = true;
+        Answer(form => { Find<TextBox>(form, "textBox4").Text = "img video"; Click(form, "button2"); });
+        Click(editor, "button3");
         editor.Close();
         editor = new Editor();
         editor.Show();
         Assert.Equal(Folder, Find<TextBox>(editor, "textBox1").Text);
         Assert.Equal("<div class=\"ad\"> x</div>", Find<TextBox>(editor, "textBox2").Text);
+        Assert.Equal("<p>new</p>", Find<TextBox>(editor, "textBox3").Text);
         Assert.True(Find<RadioButton>(editor, "radioButton2").Checked);
+        string sufficient = null;
+        Answer(form => { sufficient = Find<TextBox>(form, "textBox4").Text; Click(form, "button2"); });
+        Click(editor, "button3");
+        Assert.Equal("img video", sufficient);
         editor.Dispose();
     }
 }
