@@ -110,7 +110,7 @@ public class EditorTests : IDisposable
     public void SettingsChosenFilesAreTheOnlyOnesCleaned()
     {
         foreach (string name in new string[] { "a.htm", "b.htm", "c.html" })
-            File.WriteAllText(Folder + name, "<p class=\"\">x</p><div></div>");
+            File.WriteAllText(Folder + name, "<p class=\"\">ы</p><div></div>");
         Editor editor = Open();
         Answer(form => { Find<TextBox>(form, "textBox2").Text = "php"; Click(form, "button1"); Click(form, "button3"); });
         Click(editor, "button2");
@@ -129,10 +129,10 @@ public class EditorTests : IDisposable
             Click(form, "button1");
         });
         Click(editor, "button3");
-        Assert.Equal("<p>x</p>\r\n", File.ReadAllText(Folder + "a.htm"));
-        Assert.Equal("<p class=\"\">x</p><div></div>", File.ReadAllText(Folder + "b.htm"));
-        Assert.Equal("<p>x</p>\r\n", File.ReadAllText(Folder + "c.html"));
-        Assert.Equal("Обработано 2 файла, изменено 2 файла, сэкономлено 30 байт|a.htm 28 13 да|c.html 28 13 да", Report);
+        Assert.Equal("<p>ы</p>\r\n", File.ReadAllText(Folder + "a.htm"));
+        Assert.Equal("<p class=\"\">ы</p><div></div>", File.ReadAllText(Folder + "b.htm"));
+        Assert.Equal("<p>ы</p>\r\n", File.ReadAllText(Folder + "c.html"));
+        Assert.Equal("Обработано 2 файла, изменено 2 файла, сэкономлено 30 байт|a.htm 29 14 да|c.html 29 14 да", Report);
         editor.Dispose();
     }
 

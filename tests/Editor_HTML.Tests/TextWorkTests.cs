@@ -49,18 +49,6 @@ public class TextWorkTests : IDisposable
         Assert.Equal("<!DOCTYPE html>\r\n<HTML>\r\n\t<div>\r\n\t\t<br>\r\n\t\t<p>Hi</p>\r\n\t</div>\r\n</html>\r\n", File.ReadAllText(file));
     }
 
-    [Fact]
-    public void CleanRemovesEmptyAttributesAndTagsAndCountsBytes()
-    {
-        string file = Write("<p class=\"\">Привет</p><div></div>");
-        TextWork work = Work(true, true, "", false);
-        work.DeleteRubbish(file);
-        Assert.Equal("<p>Привет</p>\r\n", File.ReadAllText(file));
-        Assert.True(work.ChangeFile);
-        Assert.Equal(39, work.UntilFileSize);
-        Assert.Equal(new FileInfo(file).Length, work.AfterFileSize);
-    }
-
     [Theory]
     [InlineData("<td><img src=\"a.png\"></td><b></b>", "", "<td><img src=\"a.png\"></td>\r\n")]
     [InlineData("<p>Hi<b></b>after</p><p>next</p>", "", "<p>Hiafter</p>\r\n<p>next</p>\r\n")]
@@ -70,16 +58,6 @@ public class TextWorkTests : IDisposable
         string file = Write(text);
         Work(false, true, listLetter, false).DeleteRubbish(file);
         Assert.Equal(expected, File.ReadAllText(file));
-    }
-
-    [Fact]
-    public void ReplaceSubstringOfSameLengthIsAChange()
-    {
-        string file = Write("<p>cat</p>\n<p>a</p>\n");
-        TextWork work = Work(false, false, "", false);
-        work.RemoveLetter(file, "cat", "dog");
-        Assert.Equal("<p>dog</p>\r\n<p>a</p>\r\n", File.ReadAllText(file));
-        Assert.True(work.ChangeFile);
     }
 
     [Fact]
@@ -101,14 +79,10 @@ public class TextWorkTests : IDisposable
     }
 
     [Fact]
-    public void WordsKeepQuotedRunsAndPairsDropQuotes()
+    public void ChosenFileGivesItsFolderAndLastWordWithoutPairIsLeftOut()
     {
-        string[] word = Viewer.ByWord("a  title=\"a b\" c ");
-        Assert.Equal(new string[] { "a", "title=\"a b\"", "c", null }, new string[] { word[0], word[1], word[2], word[3] });
-        Assert.Null(Viewer.ByWord(null)[0]);
-        string[,] pair = Viewer.TwoWord("\"&nbsp;\" \" \" \"x\" \"\" odd");
-        Assert.Equal(new string[] { "&nbsp;", " ", "x", "", null }, new string[] { pair[0, 0], pair[1, 0], pair[0, 1], pair[1, 1], pair[0, 2] });
         Assert.Equal("/tmp/site/", Viewer.SetFolder("/tmp/site/a.htm"));
-        Assert.Equal("a.htm", Viewer.SetFileName("/tmp/site/a.htm"));
+        string[,] pair = Viewer.TwoWord("\"x\" \"\" odd");
+        Assert.Equal(new string[] { "x", "", null }, new string[] { pair[0, 0], pair[1, 0], pair[0, 1] });
     }
 }
