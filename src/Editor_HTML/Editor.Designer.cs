@@ -384,6 +384,7 @@ namespace Editor_HTML {
                 Vewev.Stylize = Stylize;
                 statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
                 Vewev.DeleteRubbish(dir + file.Name);
+                ExpandReport();
                 ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
                 ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
                 ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
@@ -396,6 +397,23 @@ namespace Editor_HTML {
                     CleanAllFiles(dir + subdir.Name + @"\", expl);
             }
             return;
+        }
+
+        /// <summary>
+        /// Метод увеличивает массивы отчета, когда в них не остается места
+        /// </summary>
+        private void ExpandReport() {
+            // ReportFile keeps one slot after the last file for the null that ends the list.
+            if (ReportIndex < ReportFile.Length - 1)
+                return;
+            int[,] NewSize = new int[2, ReportFile.Length + 1000];
+            for (int i = 0; i < ReportFile.Length; i++) {
+                NewSize[0, i] = ReportFileSize[0, i];
+                NewSize[1, i] = ReportFileSize[1, i];
+            }
+            ReportFileSize = NewSize;
+            Array.Resize(ref ReportFile, ReportFile.Length + 1000);
+            Array.Resize(ref ChangeFiles, ChangeFiles.Length + 1000);
         }
 
         private void CleanFile(int index) {
@@ -548,6 +566,7 @@ namespace Editor_HTML {
                 Vewev.Stylize = Stylize;
                 statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
                 Vewev.RemoveStruct(dir + file.Name, textBox2.Text, textBox3.Text);
+                ExpandReport();
                 ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
                 ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
                 ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
@@ -578,6 +597,7 @@ namespace Editor_HTML {
                 Vewev.Stylize = Stylize;
                 statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
                 Vewev.RemoveLetter(dir + file.Name, textBox2.Text, textBox3.Text);
+                ExpandReport();
                 ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
                 ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
                 ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
@@ -608,6 +628,7 @@ namespace Editor_HTML {
                 Vewev.Stylize = Stylize;
                 statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
                 Vewev.RemoveProperty(dir + file.Name, textBox2.Text, textBox3.Text);
+                ExpandReport();
                 ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
                 ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
                 ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);

@@ -112,8 +112,8 @@ namespace TextMaster
             int[] hierarchy = new int[5000];//Глубина вхождения
             this.FileName = FileName;
             ViewText view = new ViewText();
-            // Lines are joined without a separator and DeleteSpase drops tabs and line breaks, so
-            // the whole file is one line before parsing.
+            // Lines are joined with a space, so words on two lines stay apart, and DeleteSpase
+            // drops tabs and the spaces next to tags, so the whole file is one line before parsing.
             Text = view.DeleteSpase(ReadFile(FileName, false));
             Matrix = OnMatrix(Text, ref TextPosition, ref TextValue);
             // Depths are taken once. The steps below only blank names and never shift tag indexes,
@@ -258,7 +258,7 @@ namespace TextMaster
                 if (read)
                     str = str + Text + "\r\n";
                 else
-                    str += Text;
+                    str = str + Text + " ";
             streamReader.Close();
             fileStream.Close();
             return str;
@@ -497,6 +497,8 @@ namespace TextMaster
             for (int i = 1; MatrixFile[1, i] != null; i++)
                 if (RemovePosition[0, numRemorak] <= i && RemovePosition[1, numRemorak] >= i)
                 {
+                    // Each found block gets the whole replacement, its text included.
+                    numUser = 1;
                     for (int k = 1; MatrixUser[1, k] != null; k++)
                     {
                         //СОхранение записей пользовательской структуры

@@ -30,8 +30,9 @@ namespace View
         /// <returns></returns>
         public string FormatTextView(string Text, int num)
         {
-            // Counts up to 20 take their own form. Larger counts use the last digit, so 21 gives
-            // "файл", 22 "файла" and 25 "файлов".
+            // Counts up to 20 take their own form. Larger counts use the last two digits, and the
+            // last digit unless those are 11 to 19, so 21 gives "файл", 22 "файла", 25 and 111
+            // "файлов".
             if (num <= 20)
             {
                 if (num == 1)
@@ -58,9 +59,10 @@ namespace View
             }
             else
             {
-                // For a positive num this equals num % 10.
-                while (num >= 10)
-                    num -= 10;
+                // The last two digits decide, and from 20 on only the last one.
+                num = num % 100;
+                if (num >= 20)
+                    num = num % 10;
                 if (num == 1)
                     switch (Text)
                     {
@@ -94,7 +96,7 @@ namespace View
         public string SetFileName(string Path)
         {
             // The result is the part after the last backslash or slash.
-            for (int i = Path.Length - 1; i != 0; i--)
+            for (int i = Path.Length - 1; i >= 0; i--)
                 if (Path[i] == '\\' || Path[i] == '/')
                     return Path.Substring(i + 1);
             return Path;
@@ -184,9 +186,10 @@ namespace View
                 if (num)
                 {
                     // The next scan starts on the last character of the replacement, or one before
-                    // it when the replacement is empty. A match formed at the join is therefore
-                    // also replaced: removing "ab" from "aabb" leaves "".
-                    Text = RemoveSubString(Text.Substring(0, i) + removeString + Text.Substring(i + SubString.Length), SubString, removeString, i + removeString.Length - 1);
+                    // it when the replacement is empty, but not before the start of the text. A
+                    // match formed at the join is therefore also replaced: removing "ab" from
+                    // "aabb" leaves "".
+                    Text = RemoveSubString(Text.Substring(0, i) + removeString + Text.Substring(i + SubString.Length), SubString, removeString, Math.Max(i + removeString.Length - 1, 0));
                     i += SubString.Length;
                     break;
                 }

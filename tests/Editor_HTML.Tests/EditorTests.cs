@@ -94,6 +94,19 @@ public class EditorTests : IDisposable
     }
 
     [Fact]
+    public void StartGoesOnPastAThousandFilesAndRemovesAtTheStart()
+    {
+        for (int i = 0; i < 1000; i++)
+            File.WriteAllText(Folder + i + ".htm", "cat");
+        Editor editor = Open();
+        Find<TextBox>(editor, "textBox2").Text = "cat";
+        Click(editor, "button4");
+        Assert.Equal("\r\n", File.ReadAllText(Folder + "999.htm"));
+        Assert.StartsWith("Обработано 1000 файлов, изменено 1000 файлов", Report);
+        editor.Dispose();
+    }
+
+    [Fact]
     public void StartWithoutFindTextChangesNothing()
     {
         File.WriteAllText(Folder + "a.htm", "<p>cat</p>");

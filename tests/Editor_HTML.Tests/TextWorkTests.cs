@@ -53,6 +53,7 @@ public class TextWorkTests : IDisposable
     [InlineData("<td><img src=\"a.png\"></td><b></b>", "", "<td><img src=\"a.png\"></td>\r\n")]
     [InlineData("<p>Hi<b></b>after</p><p>next</p>", "", "<p>Hiafter</p>\r\n<p>next</p>\r\n")]
     [InlineData("<p>&nbsp;</p><p>a&nbsp;b cat</p>", "\"&nbsp;\" \" \" cat dog", "<p>a b dog</p>\r\n")]
+    [InlineData("<p>two\nlines</p>", "", "<p>two lines</p>\r\n")]
     public void CleanEmptyTagsKeepsContent(string text, string listLetter, string expected)
     {
         string file = Write(text);
@@ -63,10 +64,10 @@ public class TextWorkTests : IDisposable
     [Fact]
     public void ReplaceStructureKeepsTheTextAfterIt()
     {
-        string file = Write("<body><div class=\"ad\">x</div>tail<p>y</p></body>");
+        string file = Write("<body><div class=\"ad\">x</div>tail<div class=\"ad\">z</div><p>y</p></body>");
         TextWork work = Work(false, false, "", false);
         work.RemoveStruct(file, "<div class=\"ad\">pattern</div>", "<p>new</p>");
-        Assert.Equal("<body>\r\n\t<p>new</p>\r\ntail<p>y</p>\r\n</body>\r\n", File.ReadAllText(file));
+        Assert.Equal("<body>\r\n\t<p>new</p>\r\ntail\t<p>new</p>\r\n<p>y</p>\r\n</body>\r\n", File.ReadAllText(file));
         Assert.True(work.ChangeFile);
     }
 
