@@ -268,37 +268,37 @@ namespace Editor_HTML {
             View.ViewText Viewer = new View.ViewText();
 
             StartupPath = Application.StartupPath;
-            Opt.Option a = new Opt.Option(StartupPath);
-            a.LoadOptions(textBox1.Text);
-            textBox1.Text = a.Folder;
-            RubbishSettings = a.RubbishSettings;
-            ListProperty = a.ListProperty;
-            ListTeg = a.ListTeg;
-            UserProperty = a.UserProperty;
-            UserTeg = a.UserTeg;
-            ListLetter = a.ListLetter;
-            ExplonationsList = Viewer.ByWord(a.Explonations);
-            ExplonationsCheckedList = Viewer.ConvertToBool(a.CheckedExplonations);
-            AllFiles = a.AllFiles;
-            AllSubdirectory = a.AllSubdirectory;
-            if (a.Struct) 
+            Opt.Option Options = new Opt.Option(StartupPath);
+            Options.LoadOptions(textBox1.Text);
+            textBox1.Text = Options.Folder;
+            RubbishSettings = Options.RubbishSettings;
+            ListProperty = Options.ListProperty;
+            ListTeg = Options.ListTeg;
+            UserProperty = Options.UserProperty;
+            UserTeg = Options.UserTeg;
+            ListLetter = Options.ListLetter;
+            ExplonationsList = Viewer.ByWord(Options.Explonations);
+            ExplonationsCheckedList = Viewer.ConvertToBool(Options.CheckedExplonations);
+            AllFiles = Options.AllFiles;
+            AllSubdirectory = Options.AllSubdirectory;
+            if (Options.Struct) 
                 radioButton2.Checked = true;
             else 
                 radioButton1.Checked = true;
-            checkBox1.Checked = a.OnlyProperty;
-            ShowReport = a.ShowReport;
-            AllSufficientTeg = a.AllSufficientTeg;
-            Stylize = a.Stylize;
-            textBox2.Text = a.OldText;
-            textBox3.Text = a.NewText;
+            checkBox1.Checked = Options.OnlyProperty;
+            ShowReport = Options.ShowReport;
+            AllSufficientTeg = Options.AllSufficientTeg;
+            Stylize = Options.Stylize;
+            textBox2.Text = Options.OldText;
+            textBox3.Text = Options.NewText;
             FileList[0] = textBox1.Text;
         }
 
         private void ApplicationExit(object sender, System.EventArgs e) {
             View.ViewText Viewer = new View.ViewText();
 
-            Opt.Option a = new Opt.Option(StartupPath);
-            a.SetOptions(textBox1.Text, RubbishSettings, ListProperty, ListTeg, ListLetter, UserProperty, UserTeg, Viewer.ConvertToString(ExplonationsList),
+            Opt.Option Options = new Opt.Option(StartupPath);
+            Options.SetOptions(textBox1.Text, RubbishSettings, ListProperty, ListTeg, ListLetter, UserProperty, UserTeg, Viewer.ConvertToString(ExplonationsList),
                 Viewer.ConvertToString(ExplonationsCheckedList), AllFiles, AllSubdirectory, radioButton2.Checked, checkBox1.Checked, ShowReport, AllSufficientTeg, Stylize, textBox2.Text, textBox3.Text);
         }
 
@@ -311,28 +311,28 @@ namespace Editor_HTML {
         }
 
         private void CleanRubbish(object sender, System.EventArgs e) {
-            RubbishBox.rubbish VewevRubbish = new RubbishBox.rubbish();
-            VewevRubbish.Settings = RubbishSettings;
-            VewevRubbish.ListProperty = ListProperty;
-            VewevRubbish.ListTeg = ListTeg;
-            VewevRubbish.ListLetter = ListLetter;
-            VewevRubbish.UserProperty = UserProperty;
-            VewevRubbish.UserTeg = UserTeg;
-            VewevRubbish.ShowReport = ShowReport;
-            VewevRubbish.AllSufficientTeg = AllSufficientTeg;
-            VewevRubbish.Stylize = Stylize;
+            RubbishBox.rubbish ViewRubbish = new RubbishBox.rubbish();
+            ViewRubbish.Settings = RubbishSettings;
+            ViewRubbish.ListProperty = ListProperty;
+            ViewRubbish.ListTeg = ListTeg;
+            ViewRubbish.ListLetter = ListLetter;
+            ViewRubbish.UserProperty = UserProperty;
+            ViewRubbish.UserTeg = UserTeg;
+            ViewRubbish.ShowReport = ShowReport;
+            ViewRubbish.AllSufficientTeg = AllSufficientTeg;
+            ViewRubbish.Stylize = Stylize;
 
-            if (VewevRubbish.ShowDialog() == DialogResult.OK) {
+            if (ViewRubbish.ShowDialog() == DialogResult.OK) {
                 Refresh();
-                RubbishSettings = VewevRubbish.Settings;
-                ListProperty = VewevRubbish.ListProperty;
-                ListTeg = VewevRubbish.ListTeg;
-                ListLetter = VewevRubbish.ListLetter;
-                UserProperty = VewevRubbish.UserProperty;
-                UserTeg = VewevRubbish.UserTeg;
-                ShowReport = VewevRubbish.ShowReport;
-                AllSufficientTeg = VewevRubbish.AllSufficientTeg;
-                Stylize = VewevRubbish.Stylize;
+                RubbishSettings = ViewRubbish.Settings;
+                ListProperty = ViewRubbish.ListProperty;
+                ListTeg = ViewRubbish.ListTeg;
+                ListLetter = ViewRubbish.ListLetter;
+                UserProperty = ViewRubbish.UserProperty;
+                UserTeg = ViewRubbish.UserTeg;
+                ShowReport = ViewRubbish.ShowReport;
+                AllSufficientTeg = ViewRubbish.AllSufficientTeg;
+                Stylize = ViewRubbish.Stylize;
 
                 ReportIndex = 1;
                 ReportFile[0] = textBox1.Text;
@@ -350,21 +350,21 @@ namespace Editor_HTML {
                 ReportFile[ReportIndex] = null;
 
                 if (ShowReport) {
-                    ReportBox.Report VewevReport = new ReportBox.Report();
-                    VewevReport.ReportFile = ReportFile;
-                    VewevReport.ReportSize = ReportFileSize;
-                    VewevReport.ChangeFile = ChangeFiles;
-                    VewevReport.ShowDialog();
+                    ReportBox.Report ViewReport = new ReportBox.Report();
+                    ViewReport.ReportFile = ReportFile;
+                    ViewReport.ReportSize = ReportFileSize;
+                    ViewReport.ChangeFile = ChangeFiles;
+                    ViewReport.ShowDialog();
                 }
             }
             else {
-                ListProperty = VewevRubbish.ListProperty;
-                ListTeg = VewevRubbish.ListTeg;
-                ListLetter = VewevRubbish.ListLetter;
-                UserProperty = VewevRubbish.UserProperty;
-                UserTeg = VewevRubbish.UserTeg;
-                ShowReport = VewevRubbish.ShowReport;
-                AllSufficientTeg = VewevRubbish.AllSufficientTeg;
+                ListProperty = ViewRubbish.ListProperty;
+                ListTeg = ViewRubbish.ListTeg;
+                ListLetter = ViewRubbish.ListLetter;
+                UserProperty = ViewRubbish.UserProperty;
+                UserTeg = ViewRubbish.UserTeg;
+                ShowReport = ViewRubbish.ShowReport;
+                AllSufficientTeg = ViewRubbish.AllSufficientTeg;
             }
         }
 
@@ -373,22 +373,22 @@ namespace Editor_HTML {
             System.IO.FileInfo[] FileInfo = dirInfo.GetFiles(expl);
             foreach (System.IO.FileInfo file in FileInfo) {
                 View.ViewText Viewer = new View.ViewText();
-                TextMaster.TextWork Vewev = new TextMaster.TextWork(textBox1.Text);
-                Vewev.RubbishSettings = RubbishSettings;
-                Vewev.ListProperty = Viewer.ByWord(ListProperty);
-                Vewev.ListLetter = ListLetter;
-                Vewev.ListTeg = Viewer.ByWord(ListTeg);
-                Vewev.UserProperty = UserProperty;
-                Vewev.UserTeg = UserTeg;
-                Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
-                Vewev.Stylize = Stylize;
+                TextMaster.TextWork Worker = new TextMaster.TextWork(textBox1.Text);
+                Worker.RubbishSettings = RubbishSettings;
+                Worker.ListProperty = Viewer.ByWord(ListProperty);
+                Worker.ListLetter = ListLetter;
+                Worker.ListTeg = Viewer.ByWord(ListTeg);
+                Worker.UserProperty = UserProperty;
+                Worker.UserTeg = UserTeg;
+                Worker.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
+                Worker.Stylize = Stylize;
                 statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
-                Vewev.DeleteRubbish(dir + file.Name);
+                Worker.DeleteRubbish(dir + file.Name);
                 ExpandReport();
-                ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
-                ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
+                ReportFileSize[0, ReportIndex] = Worker.UntilFileSize;
+                ReportFileSize[1, ReportIndex] = Worker.AfterFileSize;
                 ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
-                ChangeFiles[ReportIndex] = Vewev.ChangeFile;
+                ChangeFiles[ReportIndex] = Worker.ChangeFile;
                 ReportIndex++;
             }
             if (AllSubdirectory) {
@@ -418,44 +418,44 @@ namespace Editor_HTML {
 
         private void CleanFile(int index) {
             View.ViewText Viewer = new View.ViewText();
-            TextMaster.TextWork Vewev = new TextMaster.TextWork(textBox1.Text);
-            Vewev.RubbishSettings = RubbishSettings;
-            Vewev.ListProperty = Viewer.ByWord(ListProperty);
-            Vewev.ListLetter = ListLetter;
-            Vewev.ListTeg = Viewer.ByWord(ListTeg);
-            Vewev.UserProperty = UserProperty;
-            Vewev.UserTeg = UserTeg;
-            Vewev.Stylize = Stylize;
-            Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
+            TextMaster.TextWork Worker = new TextMaster.TextWork(textBox1.Text);
+            Worker.RubbishSettings = RubbishSettings;
+            Worker.ListProperty = Viewer.ByWord(ListProperty);
+            Worker.ListLetter = ListLetter;
+            Worker.ListTeg = Viewer.ByWord(ListTeg);
+            Worker.UserProperty = UserProperty;
+            Worker.UserTeg = UserTeg;
+            Worker.Stylize = Stylize;
+            Worker.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
             statusBar1.Text = FileList[index];
-            Vewev.DeleteRubbish(FileList[0] + @"\" + FileList[index]);
-            ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
-            ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
+            Worker.DeleteRubbish(FileList[0] + @"\" + FileList[index]);
+            ReportFileSize[0, ReportIndex] = Worker.UntilFileSize;
+            ReportFileSize[1, ReportIndex] = Worker.AfterFileSize;
             ReportFile[ReportIndex] = FileList[index];
-            ChangeFiles[ReportIndex] = Vewev.ChangeFile;
+            ChangeFiles[ReportIndex] = Worker.ChangeFile;
             ReportIndex++;
         }
 
         private void StartSettings(object sender, EventArgs e) {
-            SettingsBox.Settings VewevSettings = new SettingsBox.Settings();
-            VewevSettings.Folder = textBox1.Text;
-            VewevSettings.ExplonationsList = ExplonationsList;
-            VewevSettings.ExplonationsCheckedList = ExplonationsCheckedList;
-            VewevSettings.AllFiles = AllFiles;
-            VewevSettings.FileList = FileList;
-            VewevSettings.FileCheckedList = FileCheckedList;
-            VewevSettings.AllSubdirectory = AllSubdirectory;
-            VewevSettings.ShowReport = ShowReport;
-            if (VewevSettings.ShowDialog() == DialogResult.OK) {
-                textBox1.Text = VewevSettings.Folder;
-                AllFiles = VewevSettings.AllFiles;
-                ExplonationsCheckedList = VewevSettings.ExplonationsCheckedList;
-                FileList = VewevSettings.FileList;
-                FileCheckedList = VewevSettings.FileCheckedList;
-                AllSubdirectory = VewevSettings.AllSubdirectory;
-                ShowReport = VewevSettings.ShowReport;
+            SettingsBox.Settings ViewSettings = new SettingsBox.Settings();
+            ViewSettings.Folder = textBox1.Text;
+            ViewSettings.ExplonationsList = ExplonationsList;
+            ViewSettings.ExplonationsCheckedList = ExplonationsCheckedList;
+            ViewSettings.AllFiles = AllFiles;
+            ViewSettings.FileList = FileList;
+            ViewSettings.FileCheckedList = FileCheckedList;
+            ViewSettings.AllSubdirectory = AllSubdirectory;
+            ViewSettings.ShowReport = ShowReport;
+            if (ViewSettings.ShowDialog() == DialogResult.OK) {
+                textBox1.Text = ViewSettings.Folder;
+                AllFiles = ViewSettings.AllFiles;
+                ExplonationsCheckedList = ViewSettings.ExplonationsCheckedList;
+                FileList = ViewSettings.FileList;
+                FileCheckedList = ViewSettings.FileCheckedList;
+                AllSubdirectory = ViewSettings.AllSubdirectory;
+                ShowReport = ViewSettings.ShowReport;
             }
-            ExplonationsList = VewevSettings.ExplonationsList;
+            ExplonationsList = ViewSettings.ExplonationsList;
         }
 
         private void StartEdit(object sender, EventArgs e) {
@@ -539,11 +539,11 @@ namespace Editor_HTML {
             statusBar1.Text = "Готово";
 
             if (ShowReport) {
-                ReportBox.Report VewevReport = new ReportBox.Report();
-                VewevReport.ReportFile = ReportFile;
-                VewevReport.ReportSize = ReportFileSize;
-                VewevReport.ChangeFile = ChangeFiles;
-                VewevReport.ShowDialog();
+                ReportBox.Report ViewReport = new ReportBox.Report();
+                ViewReport.ReportFile = ReportFile;
+                ViewReport.ReportSize = ReportFileSize;
+                ViewReport.ChangeFile = ChangeFiles;
+                ViewReport.ShowDialog();
             }
             textBox2.Text = OldText;
             textBox3.Text = NewText;
@@ -555,22 +555,22 @@ namespace Editor_HTML {
             System.IO.FileInfo[] FileInfo = dirInfo.GetFiles(expl);
             foreach (System.IO.FileInfo file in FileInfo) {
                 View.ViewText Viewer = new View.ViewText();
-                TextMaster.TextWork Vewev = new TextMaster.TextWork(textBox1.Text);
-                Vewev.RubbishSettings = RubbishSettings;
-                Vewev.ListProperty = Viewer.ByWord(ListProperty);
-                Vewev.ListLetter = ListLetter;
-                Vewev.ListTeg = Viewer.ByWord(ListTeg);
-                Vewev.UserProperty = UserProperty;
-                Vewev.UserTeg = UserTeg;
-                Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
-                Vewev.Stylize = Stylize;
+                TextMaster.TextWork Worker = new TextMaster.TextWork(textBox1.Text);
+                Worker.RubbishSettings = RubbishSettings;
+                Worker.ListProperty = Viewer.ByWord(ListProperty);
+                Worker.ListLetter = ListLetter;
+                Worker.ListTeg = Viewer.ByWord(ListTeg);
+                Worker.UserProperty = UserProperty;
+                Worker.UserTeg = UserTeg;
+                Worker.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
+                Worker.Stylize = Stylize;
                 statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
-                Vewev.RemoveStruct(dir + file.Name, textBox2.Text, textBox3.Text);
+                Worker.RemoveStruct(dir + file.Name, textBox2.Text, textBox3.Text);
                 ExpandReport();
-                ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
-                ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
+                ReportFileSize[0, ReportIndex] = Worker.UntilFileSize;
+                ReportFileSize[1, ReportIndex] = Worker.AfterFileSize;
                 ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
-                ChangeFiles[ReportIndex] = Vewev.ChangeFile;
+                ChangeFiles[ReportIndex] = Worker.ChangeFile;
                 ReportIndex++;
             }
             if (AllSubdirectory) {
@@ -586,22 +586,22 @@ namespace Editor_HTML {
             System.IO.FileInfo[] FileInfo = dirInfo.GetFiles(expl);
             foreach (System.IO.FileInfo file in FileInfo) {
                 View.ViewText Viewer = new View.ViewText();
-                TextMaster.TextWork Vewev = new TextMaster.TextWork(textBox1.Text);
-                Vewev.RubbishSettings = RubbishSettings;
-                Vewev.ListProperty = Viewer.ByWord(ListProperty);
-                Vewev.ListLetter = ListLetter;
-                Vewev.ListTeg = Viewer.ByWord(ListTeg);
-                Vewev.UserProperty = UserProperty;
-                Vewev.UserTeg = UserTeg;
-                Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
-                Vewev.Stylize = Stylize;
+                TextMaster.TextWork Worker = new TextMaster.TextWork(textBox1.Text);
+                Worker.RubbishSettings = RubbishSettings;
+                Worker.ListProperty = Viewer.ByWord(ListProperty);
+                Worker.ListLetter = ListLetter;
+                Worker.ListTeg = Viewer.ByWord(ListTeg);
+                Worker.UserProperty = UserProperty;
+                Worker.UserTeg = UserTeg;
+                Worker.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
+                Worker.Stylize = Stylize;
                 statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
-                Vewev.RemoveLetter(dir + file.Name, textBox2.Text, textBox3.Text);
+                Worker.RemoveLetter(dir + file.Name, textBox2.Text, textBox3.Text);
                 ExpandReport();
-                ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
-                ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
+                ReportFileSize[0, ReportIndex] = Worker.UntilFileSize;
+                ReportFileSize[1, ReportIndex] = Worker.AfterFileSize;
                 ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
-                ChangeFiles[ReportIndex] = Vewev.ChangeFile;
+                ChangeFiles[ReportIndex] = Worker.ChangeFile;
                 ReportIndex++;
             }
             if (AllSubdirectory) {
@@ -617,22 +617,22 @@ namespace Editor_HTML {
             System.IO.FileInfo[] FileInfo = dirInfo.GetFiles(expl);
             foreach (System.IO.FileInfo file in FileInfo) {
                 View.ViewText Viewer = new View.ViewText();
-                TextMaster.TextWork Vewev = new TextMaster.TextWork(textBox1.Text);
-                Vewev.RubbishSettings = RubbishSettings;
-                Vewev.ListProperty = Viewer.ByWord(ListProperty);
-                Vewev.ListLetter = ListLetter;
-                Vewev.ListTeg = Viewer.ByWord(ListTeg);
-                Vewev.UserProperty = UserProperty;
-                Vewev.UserTeg = UserTeg;
-                Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
-                Vewev.Stylize = Stylize;
+                TextMaster.TextWork Worker = new TextMaster.TextWork(textBox1.Text);
+                Worker.RubbishSettings = RubbishSettings;
+                Worker.ListProperty = Viewer.ByWord(ListProperty);
+                Worker.ListLetter = ListLetter;
+                Worker.ListTeg = Viewer.ByWord(ListTeg);
+                Worker.UserProperty = UserProperty;
+                Worker.UserTeg = UserTeg;
+                Worker.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
+                Worker.Stylize = Stylize;
                 statusBar1.Text = (dir + file.Name).Substring(textBox1.Text.Length);
-                Vewev.RemoveProperty(dir + file.Name, textBox2.Text, textBox3.Text);
+                Worker.RemoveProperty(dir + file.Name, textBox2.Text, textBox3.Text);
                 ExpandReport();
-                ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
-                ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
+                ReportFileSize[0, ReportIndex] = Worker.UntilFileSize;
+                ReportFileSize[1, ReportIndex] = Worker.AfterFileSize;
                 ReportFile[ReportIndex] = (dir + file.Name).Substring(textBox1.Text.Length);
-                ChangeFiles[ReportIndex] = Vewev.ChangeFile;
+                ChangeFiles[ReportIndex] = Worker.ChangeFile;
                 ReportIndex++;
             }
             if (AllSubdirectory) {
@@ -645,61 +645,61 @@ namespace Editor_HTML {
 
         private void RemoveStructInFile(int index) {
             View.ViewText Viewer = new View.ViewText();
-            TextMaster.TextWork Vewev = new TextMaster.TextWork(textBox1.Text);
-            Vewev.RubbishSettings = RubbishSettings;
-            Vewev.ListProperty = Viewer.ByWord(ListProperty);
-            Vewev.ListLetter = ListLetter;
-            Vewev.ListTeg = Viewer.ByWord(ListTeg);
-            Vewev.UserProperty = UserProperty;
-            Vewev.UserTeg = UserTeg;
-            Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
-            Vewev.Stylize = Stylize;
+            TextMaster.TextWork Worker = new TextMaster.TextWork(textBox1.Text);
+            Worker.RubbishSettings = RubbishSettings;
+            Worker.ListProperty = Viewer.ByWord(ListProperty);
+            Worker.ListLetter = ListLetter;
+            Worker.ListTeg = Viewer.ByWord(ListTeg);
+            Worker.UserProperty = UserProperty;
+            Worker.UserTeg = UserTeg;
+            Worker.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
+            Worker.Stylize = Stylize;
             statusBar1.Text = FileList[index];
-            Vewev.RemoveStruct(FileList[0] + @"\" + FileList[index], textBox2.Text, textBox3.Text);
-            ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
-            ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
+            Worker.RemoveStruct(FileList[0] + @"\" + FileList[index], textBox2.Text, textBox3.Text);
+            ReportFileSize[0, ReportIndex] = Worker.UntilFileSize;
+            ReportFileSize[1, ReportIndex] = Worker.AfterFileSize;
             ReportFile[ReportIndex] = FileList[index];
-            ChangeFiles[ReportIndex] = Vewev.ChangeFile;
+            ChangeFiles[ReportIndex] = Worker.ChangeFile;
             ReportIndex++;
         }
 
         private void RemoveInFile(int index) {
             View.ViewText Viewer = new View.ViewText();
-            TextMaster.TextWork Vewev = new TextMaster.TextWork(textBox1.Text);
-            Vewev.RubbishSettings = RubbishSettings;
-            Vewev.ListProperty = Viewer.ByWord(ListProperty);
-            Vewev.ListLetter = ListLetter;
-            Vewev.ListTeg = Viewer.ByWord(ListTeg);
-            Vewev.UserProperty = UserProperty;
-            Vewev.UserTeg = UserTeg;
-            Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
-            Vewev.Stylize = Stylize;
+            TextMaster.TextWork Worker = new TextMaster.TextWork(textBox1.Text);
+            Worker.RubbishSettings = RubbishSettings;
+            Worker.ListProperty = Viewer.ByWord(ListProperty);
+            Worker.ListLetter = ListLetter;
+            Worker.ListTeg = Viewer.ByWord(ListTeg);
+            Worker.UserProperty = UserProperty;
+            Worker.UserTeg = UserTeg;
+            Worker.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
+            Worker.Stylize = Stylize;
             statusBar1.Text = FileList[index];
-            Vewev.RemoveLetter(FileList[0] + @"\" + FileList[index], textBox2.Text, textBox3.Text);
-            ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
-            ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
+            Worker.RemoveLetter(FileList[0] + @"\" + FileList[index], textBox2.Text, textBox3.Text);
+            ReportFileSize[0, ReportIndex] = Worker.UntilFileSize;
+            ReportFileSize[1, ReportIndex] = Worker.AfterFileSize;
             ReportFile[ReportIndex] = FileList[index];
-            ChangeFiles[ReportIndex] = Vewev.ChangeFile;
+            ChangeFiles[ReportIndex] = Worker.ChangeFile;
             ReportIndex++;
         }
 
         private void RemovePropertyInFile(int index) {
             View.ViewText Viewer = new View.ViewText();
-            TextMaster.TextWork Vewev = new TextMaster.TextWork(textBox1.Text);
-            Vewev.RubbishSettings = RubbishSettings;
-            Vewev.ListProperty = Viewer.ByWord(ListProperty);
-            Vewev.ListLetter = ListLetter;
-            Vewev.ListTeg = Viewer.ByWord(ListTeg);
-            Vewev.UserProperty = UserProperty;
-            Vewev.UserTeg = UserTeg;
-            Vewev.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
-            Vewev.Stylize = Stylize;
+            TextMaster.TextWork Worker = new TextMaster.TextWork(textBox1.Text);
+            Worker.RubbishSettings = RubbishSettings;
+            Worker.ListProperty = Viewer.ByWord(ListProperty);
+            Worker.ListLetter = ListLetter;
+            Worker.ListTeg = Viewer.ByWord(ListTeg);
+            Worker.UserProperty = UserProperty;
+            Worker.UserTeg = UserTeg;
+            Worker.AllSufficientTeg = Viewer.ByWord(AllSufficientTeg);
+            Worker.Stylize = Stylize;
             statusBar1.Text = FileList[index];
-            Vewev.RemoveProperty(FileList[0] + @"\" + FileList[index], textBox2.Text, textBox3.Text);
-            ReportFileSize[0, ReportIndex] = Vewev.UntilFileSize;
-            ReportFileSize[1, ReportIndex] = Vewev.AfterFileSize;
+            Worker.RemoveProperty(FileList[0] + @"\" + FileList[index], textBox2.Text, textBox3.Text);
+            ReportFileSize[0, ReportIndex] = Worker.UntilFileSize;
+            ReportFileSize[1, ReportIndex] = Worker.AfterFileSize;
             ReportFile[ReportIndex] = FileList[index];
-            ChangeFiles[ReportIndex] = Vewev.ChangeFile;
+            ChangeFiles[ReportIndex] = Worker.ChangeFile;
             ReportIndex++;
         }
 
@@ -712,11 +712,11 @@ namespace Editor_HTML {
         }
 
         private void button5_Click(object sender, EventArgs e) {
-            ReportBox.Report VewevReport = new ReportBox.Report();
-            VewevReport.ReportFile = ReportFile;
-            VewevReport.ReportSize = ReportFileSize;
-            VewevReport.ChangeFile = ChangeFiles;
-            VewevReport.ShowDialog();
+            ReportBox.Report ViewReport = new ReportBox.Report();
+            ViewReport.ReportFile = ReportFile;
+            ViewReport.ReportSize = ReportFileSize;
+            ViewReport.ChangeFile = ChangeFiles;
+            ViewReport.ShowDialog();
         }
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e) {
