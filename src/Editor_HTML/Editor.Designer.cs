@@ -4,8 +4,8 @@ using System.Windows.Forms;
 
 namespace Editor_HTML {
 	public partial class Editor :  Form {
-        private String[] ExplonationsList = new String[100];
-        private Boolean[] ExplonationsCheckedList = new Boolean[100];
+        private String[] ExtensionsList = new String[100];
+        private Boolean[] ExtensionsCheckedList = new Boolean[100];
         private String AllSufficientTeg;
         private Boolean AllSubdirectory;
         private Boolean[] RubbishSettings = new Boolean[10];
@@ -277,8 +277,8 @@ namespace Editor_HTML {
             UserProperty = Options.UserProperty;
             UserTeg = Options.UserTeg;
             ListLetter = Options.ListLetter;
-            ExplonationsList = Viewer.ByWord(Options.Explonations);
-            ExplonationsCheckedList = Viewer.ConvertToBool(Options.CheckedExplonations);
+            ExtensionsList = Viewer.ByWord(Options.Extensions);
+            ExtensionsCheckedList = Viewer.ConvertToBool(Options.CheckedExtensions);
             AllFiles = Options.AllFiles;
             AllSubdirectory = Options.AllSubdirectory;
             if (Options.Struct) 
@@ -298,8 +298,8 @@ namespace Editor_HTML {
             View.ViewText Viewer = new View.ViewText();
 
             Opt.Option Options = new Opt.Option(StartupPath);
-            Options.SetOptions(textBox1.Text, RubbishSettings, ListProperty, ListTeg, ListLetter, UserProperty, UserTeg, Viewer.ConvertToString(ExplonationsList),
-                Viewer.ConvertToString(ExplonationsCheckedList), AllFiles, AllSubdirectory, radioButton2.Checked, checkBox1.Checked, ShowReport, AllSufficientTeg, Stylize, textBox2.Text, textBox3.Text);
+            Options.SetOptions(textBox1.Text, RubbishSettings, ListProperty, ListTeg, ListLetter, UserProperty, UserTeg, Viewer.ConvertToString(ExtensionsList),
+                Viewer.ConvertToString(ExtensionsCheckedList), AllFiles, AllSubdirectory, radioButton2.Checked, checkBox1.Checked, ShowReport, AllSufficientTeg, Stylize, textBox2.Text, textBox3.Text);
         }
 
         private void ViewFolder(object sender, System.EventArgs e) {
@@ -337,9 +337,9 @@ namespace Editor_HTML {
                 ReportIndex = 1;
                 ReportFile[0] = textBox1.Text;
                 if (AllFiles) {
-                    for (int i = 0; ExplonationsList[i] != null; i++)
-                        if (ExplonationsCheckedList[i])
-                            CleanAllFiles(textBox1.Text, "*." + ExplonationsList[i]);
+                    for (int i = 0; ExtensionsList[i] != null; i++)
+                        if (ExtensionsCheckedList[i])
+                            CleanAllFiles(textBox1.Text, "*." + ExtensionsList[i]);
                 }
                 else {
                     for (int i = 1; FileList[i] != null; i++)
@@ -439,8 +439,8 @@ namespace Editor_HTML {
         private void StartSettings(object sender, EventArgs e) {
             SettingsBox.Settings ViewSettings = new SettingsBox.Settings();
             ViewSettings.Folder = textBox1.Text;
-            ViewSettings.ExplonationsList = ExplonationsList;
-            ViewSettings.ExplonationsCheckedList = ExplonationsCheckedList;
+            ViewSettings.ExtensionsList = ExtensionsList;
+            ViewSettings.ExtensionsCheckedList = ExtensionsCheckedList;
             ViewSettings.AllFiles = AllFiles;
             ViewSettings.FileList = FileList;
             ViewSettings.FileCheckedList = FileCheckedList;
@@ -449,13 +449,13 @@ namespace Editor_HTML {
             if (ViewSettings.ShowDialog() == DialogResult.OK) {
                 textBox1.Text = ViewSettings.Folder;
                 AllFiles = ViewSettings.AllFiles;
-                ExplonationsCheckedList = ViewSettings.ExplonationsCheckedList;
+                ExtensionsCheckedList = ViewSettings.ExtensionsCheckedList;
                 FileList = ViewSettings.FileList;
                 FileCheckedList = ViewSettings.FileCheckedList;
                 AllSubdirectory = ViewSettings.AllSubdirectory;
                 ShowReport = ViewSettings.ShowReport;
             }
-            ExplonationsList = ViewSettings.ExplonationsList;
+            ExtensionsList = ViewSettings.ExtensionsList;
         }
 
         private void StartEdit(object sender, EventArgs e) {
@@ -502,9 +502,9 @@ namespace Editor_HTML {
             Refresh();
             if (radioButton1.Checked)
                 if (AllFiles) {
-                    for (int i = 0; ExplonationsList[i] != null; i++) 
-                        if (ExplonationsCheckedList[i])
-                            RemoveInAllFiles(textBox1.Text, "*." + ExplonationsList[i]);
+                    for (int i = 0; ExtensionsList[i] != null; i++) 
+                        if (ExtensionsCheckedList[i])
+                            RemoveInAllFiles(textBox1.Text, "*." + ExtensionsList[i]);
                 }
                 else {
                     for (int i = 1; FileList[i] != null; i++)
@@ -514,9 +514,9 @@ namespace Editor_HTML {
             if (radioButton2.Checked)
                 if (checkBox1.Checked)
                     if (AllFiles) {
-                        for (int i = 0; ExplonationsList[i] != null; i++) 
-                            if (ExplonationsCheckedList[i])
-                                RemovePropertyInAllFiles(textBox1.Text, "*." + ExplonationsList[i]);                  
+                        for (int i = 0; ExtensionsList[i] != null; i++) 
+                            if (ExtensionsCheckedList[i])
+                                RemovePropertyInAllFiles(textBox1.Text, "*." + ExtensionsList[i]);                  
                     }
                     else {
                         for (int i = 1; FileList[i] != null; i++)
@@ -525,9 +525,9 @@ namespace Editor_HTML {
                     }
                 else
                     if (AllFiles) {
-                        for (int i = 0; ExplonationsList[i] != null; i++)
-                            if (ExplonationsCheckedList[i])
-                                RemoveAllStructs(textBox1.Text, "*." + ExplonationsList[i]);
+                        for (int i = 0; ExtensionsList[i] != null; i++)
+                            if (ExtensionsCheckedList[i])
+                                RemoveAllStructs(textBox1.Text, "*." + ExtensionsList[i]);
                     }
                     else {
                         for (int i = 1; FileList[i] != null; i++) 

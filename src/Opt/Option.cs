@@ -17,8 +17,8 @@ namespace Opt
         public string ListLetter;
         public bool UserProperty;
         public bool UserTeg;
-        public string Explonations;
-        public string CheckedExplonations;
+        public string Extensions;
+        public string CheckedExtensions;
         public bool AllFiles;
         public bool AllSubdirectory;
         public bool Struct;
@@ -67,8 +67,8 @@ namespace Opt
             ListLetter = Line[4];
             UserProperty = Line[5] == "True";
             UserTeg = Line[6] == "True";
-            Explonations = Line[7];
-            CheckedExplonations = Line[8];
+            Extensions = Line[7];
+            CheckedExtensions = Line[8];
             AllFiles = Line[9] == "True";
             AllSubdirectory = Line[10] == "True";
             Struct = Line[11] == "True";
@@ -83,7 +83,7 @@ namespace Opt
         /// Метод сохраняет настройки в файл
         /// </summary>
         public void SetOptions(string Folder, bool[] RubbishSettings, string ListProperty, string ListTeg, string ListLetter, bool UserProperty, bool UserTeg,
-            string Explonations, string CheckedExplonations, bool AllFiles, bool AllSubdirectory, bool Struct, bool OnlyProperty, bool ShowReport,
+            string Extensions, string CheckedExtensions, bool AllFiles, bool AllSubdirectory, bool Struct, bool OnlyProperty, bool ShowReport,
             string AllSufficientTeg, bool Stylize, string OldText, string NewText)
         {
             ViewText view = new ViewText();
@@ -95,8 +95,8 @@ namespace Opt
             streamWriter.WriteLine(view.StringLine(ListLetter));
             streamWriter.WriteLine(UserProperty);
             streamWriter.WriteLine(UserTeg);
-            streamWriter.WriteLine(Explonations);
-            streamWriter.WriteLine(CheckedExplonations);
+            streamWriter.WriteLine(Extensions);
+            streamWriter.WriteLine(CheckedExtensions);
             streamWriter.WriteLine(AllFiles);
             streamWriter.WriteLine(AllSubdirectory);
             streamWriter.WriteLine(Struct);

@@ -30,7 +30,7 @@ namespace SettingsBox {
             get { return textBox1.Text; }
             set { textBox1.Text = value; }
         }
-        public String[] ExplonationsList {
+        public String[] ExtensionsList {
             get {
                 String[] List = new String[100];
                 for (int i = 0; i < checkedListBox1.Items.Count && i < List.Length - 1; i++)
@@ -43,7 +43,7 @@ namespace SettingsBox {
                     checkedListBox1.Items.Add(value[i]);
             }
         }
-        public Boolean[] ExplonationsCheckedList {
+        public Boolean[] ExtensionsCheckedList {
             get {
                 Boolean[] List = new Boolean[100];
                 for (int i = 0; i < checkedListBox1.Items.Count && i < List.Length; i++)
@@ -134,7 +134,7 @@ namespace SettingsBox {
             RefreshFiles();
         }
 
-        private void AddExplonation(object sender, EventArgs e) {
+        private void AddExtension(object sender, EventArgs e) {
             if (textBox2.Text.Trim() == "")
                 return;
             checkedListBox1.Items.Add(textBox2.Text.Trim(), true);
@@ -180,7 +180,7 @@ namespace SettingsBox {
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(120, 25);
             this.button1.Text = "Добавить";
-            this.button1.Click += new System.EventHandler(this.AddExplonation);
+            this.button1.Click += new System.EventHandler(this.AddExtension);
             this.radioButton1.Location = new System.Drawing.Point(140, 36);
             this.radioButton1.Name = "radioButton1";
             this.radioButton1.Size = new System.Drawing.Size(332, 22);
