@@ -305,7 +305,7 @@ namespace Editor_HTML {
         private void ViewFolder(object sender, System.EventArgs e) {
             if (setDir.ShowDialog() == DialogResult.OK) {
                 View.ViewText Viewer = new View.ViewText();
-                textBox1.Text = Viewer.SetFolder(setDir.FileName);
+                textBox1.Text = Viewer.GetFolder(setDir.FileName);
                 AllFiles = true;
             }
         }

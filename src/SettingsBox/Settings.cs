@@ -104,7 +104,7 @@ namespace SettingsBox {
             for (int i = 0; i < checkedListBox1.Items.Count; i++)
                 if (checkedListBox1.GetItemChecked(i))
                     foreach (String file in System.IO.Directory.GetFiles(textBox1.Text, "*." + checkedListBox1.Items[i])) {
-                        String Name = Viewer.SetFileName(file);
+                        String Name = Viewer.GetFileName(file);
                         Boolean Checked = false;
                         // A file checked before stays checked.
                         for (int j = 1; fileList[j] != null; j++)

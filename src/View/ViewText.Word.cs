@@ -13,7 +13,7 @@ namespace View
         {
             string[] Word = new string[100];
             string str = "";
-            bool commas = false;
+            bool quotes = false;
             int k = 0;
             if (Text == null)
                 return Word;
@@ -22,8 +22,8 @@ namespace View
             for (int i = 0; i < Text.Length && k < Word.Length - 1; i++)
             {
                 if (Text[i] == '"')
-                    commas = !commas;
-                if (Text[i] == ' ' && !commas)
+                    quotes = !quotes;
+                if (Text[i] == ' ' && !quotes)
                 {
                     if (str != "")
                     {
@@ -52,8 +52,8 @@ namespace View
             // a last word without a pair is left out.
             for (int i = 0; Word[i] != null && Word[i + 1] != null; i += 2)
             {
-                Pair[0, i / 2] = DeleteCommas(Word[i]);
-                Pair[1, i / 2] = DeleteCommas(Word[i + 1]);
+                Pair[0, i / 2] = DeleteQuotes(Word[i]);
+                Pair[1, i / 2] = DeleteQuotes(Word[i + 1]);
             }
             return Pair;
         }

@@ -13,7 +13,7 @@ namespace View
         /// </summary>
         /// <param name="Path"></param>
         /// <returns></returns>
-        public string SetFolder(string Path)
+        public string GetFolder(string Path)
         {
             // The result runs up to and including the last backslash or slash: "C:\site\index.htm"
             // gives "C:\site\". With neither the whole path comes back.
@@ -93,7 +93,7 @@ namespace View
         /// </summary>
         /// <param name="Path"></param>
         /// <returns></returns>
-        public string SetFileName(string Path)
+        public string GetFileName(string Path)
         {
             // The result is the part after the last backslash or slash.
             for (int i = Path.Length - 1; i >= 0; i--)
@@ -172,18 +172,18 @@ namespace View
         /// <returns></returns>
         public string RemoveSubString(string Text, string SubString, string removeString, int index)
         {
-            bool num = true;
+            bool found = true;
             // Every occurrence is replaced from left to right, with one recursion level for each.
             for (int i = index; i < Text.Length - SubString.Length + 1; i++)
             {
-                num = true;
+                found = true;
                 for (int j = 0; j < SubString.Length; j++)
                     if (Text[i + j] != SubString[j])
                     {
-                        num = false;
+                        found = false;
                         break;
                     }
-                if (num)
+                if (found)
                 {
                     // The next scan starts on the last character of the replacement, or one before
                     // it when the replacement is empty, but not before the start of the text. A
@@ -204,20 +204,20 @@ namespace View
         public string StringLine(string InString)
         {
             string OutString = "";
-            bool bl = true;
+            bool addSpace = true;
             for (int i = 0; i < InString.Length; i++)
             {
                 // Each run of CR and LF becomes one space: "a\r\nb" gives "a b".
                 if (InString[i] == '\r' || InString[i] == '\n')
                 {
-                    if (bl)
+                    if (addSpace)
                         OutString += " ";
-                    bl = false;
+                    addSpace = false;
                 }
                 else
                 {
                     OutString += InString[i];
-                    bl = true;
+                    addSpace = true;
                 }
             }
 
@@ -311,14 +311,14 @@ namespace View
             // attributes are allowed, so a href="x" matches a class="y" href=x.
             for (int k = 1; SubArray[k, subIndex] != null; k++)
             {
-                bool l = false;
+                bool found = false;
                 for (int i = 1; Array[i, index] != null; i++)
-                    if (DeleteCommas(SubArray[k, subIndex]).ToLower() == DeleteCommas(Array[i, index]).ToLower())
+                    if (DeleteQuotes(SubArray[k, subIndex]).ToLower() == DeleteQuotes(Array[i, index]).ToLower())
                     {
-                        l = true;
+                        found = true;
                         break;
                     }
-                if (!l)
+                if (!found)
                     return false;
             }
             return true;
@@ -328,14 +328,14 @@ namespace View
             // Word 0, the tag name, is skipped; only attributes from index 1 are checked.
             for (int k = 1; SubArray[k] != null; k++)
             {
-                bool l = false;
+                bool found = false;
                 for (int i = 1; Array[i, index] != null; i++)
-                    if (DeleteCommas(SubArray[k]).ToLower() == DeleteCommas(Array[i, index]).ToLower())
+                    if (DeleteQuotes(SubArray[k]).ToLower() == DeleteQuotes(Array[i, index]).ToLower())
                     {
-                        l = true;
+                        found = true;
                         break;
                     }
-                if (!l)
+                if (!found)
                     return false;
             }
             return true;
@@ -359,7 +359,7 @@ namespace View
                 }
             return Word;
         }
-        public string DeleteCommas(string text)
+        public string DeleteQuotes(string text)
         {
             string Outstr = "";
             for (int i = 0; i < text.Length; i++)

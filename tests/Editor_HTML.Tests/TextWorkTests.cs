@@ -82,7 +82,7 @@ public class TextWorkTests : IDisposable
     [Fact]
     public void ChosenFileGivesItsFolderAndLastWordWithoutPairIsLeftOut()
     {
-        Assert.Equal("/tmp/site/", Viewer.SetFolder("/tmp/site/a.htm"));
+        Assert.Equal("/tmp/site/", Viewer.GetFolder("/tmp/site/a.htm"));
         string[,] pair = Viewer.TwoWord("\"x\" \"\" odd");
         Assert.Equal(new string[] { "x", "", null }, new string[] { pair[0, 0], pair[1, 0], pair[0, 1] });
     }
