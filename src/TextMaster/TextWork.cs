@@ -125,7 +125,7 @@ namespace TextMaster
             if (rubbishSettings[0]) DeleteEmplyProperty(Matrix);//Удаление пустых свойств
             if (rubbishSettings[1]) MasterAllSufficientTeg(Matrix, ref TextPosition, ref TextValue);//Цельные теги не пусты
             if (rubbishSettings[1]) DeleteEmplyTegs(Matrix, TextPosition, hierarchy);//Удаление пустых тегов
-            RemoveFile(CreateText(Matrix, TextPosition, TextValue, hierarchy, stylize), FileName);
+            WriteFile(CreateText(Matrix, TextPosition, TextValue, hierarchy, stylize), FileName);
         }
         /// <summary>
         /// Метод выделяет все цельные теги и укладывает в их тело позицию и текст
@@ -243,11 +243,11 @@ namespace TextMaster
         /// </summary>
         /// <param name="FileName"></param>
         /// <returns></returns>
-        private string ReadFile(string FileName1, bool read)
+        private string ReadFile(string FileName, bool keepLines)
         {
             string Text = "";
             string str = "";
-            System.IO.FileStream fileStream = new System.IO.FileStream(FileName1, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            System.IO.FileStream fileStream = new System.IO.FileStream(FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             // The size before is the stream length in bytes. It is set on every read, so
             // RemoveStruct and RemoveProperty update it too.
             untilFileSize = (int)fileStream.Length;
@@ -255,7 +255,7 @@ namespace TextMaster
             // same encoding.
             System.IO.StreamReader streamReader = new System.IO.StreamReader(fileStream, Encoding.Default);
             while ((Text = streamReader.ReadLine()) != null)
-                if (read)
+                if (keepLines)
                     str = str + Text + "\r\n";
                 else
                     str = str + Text + " ";
@@ -268,9 +268,8 @@ namespace TextMaster
         /// Метод записывает изменения в файл
         /// </summary>
         /// <param name="outFile"></param>
-        private void RemoveFile(string outFile, string OutFileName)
+        private void WriteFile(string outFile, string OutFileName)
         {
-            ViewText view = new ViewText();
             // FileMode.Create truncates an existing file, so the source is overwritten in place.
             System.IO.FileStream fileStream = new System.IO.FileStream(OutFileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(fileStream, Encoding.Default);
@@ -316,7 +315,7 @@ namespace TextMaster
                         for (int i = j; Matrix[1, i] != null; i++)
                             if (hierarchy[j] == hierarchy[i] && Matrix[1, i].ToLower() == "/" + Matrix[1, j].ToLower())
                             {
-                                bool b = false;
+                                bool withText = false;
                                 // Any text entry from the opening tag up to the one before the
                                 // closing tag keeps the whole block. Position is sorted, so the
                                 // scan ends at the first entry at or past the closing tag.
@@ -324,7 +323,7 @@ namespace TextMaster
                                 {
                                     if (Position[k] >= j && Position[k] < i)
                                     {
-                                        b = true;
+                                        withText = true;
                                         break;
                                     }
                                     if (Position[k] >= i)
@@ -332,7 +331,7 @@ namespace TextMaster
                                         break;
                                     }
                                 }
-                                if (!b)
+                                if (!withText)
                                 {
                                     // Names from the opening to the closing tag, nested tags
                                     // included, become "", which CreateText skips; indexes are not
@@ -394,7 +393,7 @@ namespace TextMaster
             string input = ReadFile(RemoverFileName, true);
             string result = viewText.RemoveSubString(input, SubString, RemoveString, 0);
             // The file is written back even when nothing matched.
-            RemoveFile(result, RemoverFileName);
+            WriteFile(result, RemoverFileName);
             // Any change of the text marks the file as changed.
             if (result != input)
                 changeFile = true;
@@ -409,8 +408,8 @@ namespace TextMaster
             int[] TextPositionFile = new int[5000];
             string[] TextValueFile = new string[5000];
             int[] HierarchyFile = new int[5000];
-            int[] TextPositionUserSustem = new int[1000];
-            string[] TextValueUserSystem = new string[5000];
+            int[] TextPositionUserStruct = new int[1000];
+            string[] TextValueUserStruct = new string[5000];
             int[] HierarchyUserStruct = new int[1000];
             int[,] RemovePosition = new int[2, 1000];
             ViewText viewText = new ViewText();
@@ -431,10 +430,10 @@ namespace TextMaster
                 return;
             }
             Text = viewText.DeleteSpase(UserStruct);
-            MatrixUser = OnMatrix(Text, ref TextPositionUserSustem, ref TextValueUserSystem);
-            HierarchyUserStruct = Hierarchy(MatrixUser, TextPositionUserSustem);
-            RemoveFile(CreateRemoveText(RemovePosition, MatrixFile, MatrixUser, TextPositionFile, TextPositionUserSustem,
-                TextValueFile, TextValueUserSystem, HierarchyFile, HierarchyUserStruct), FileName);
+            MatrixUser = OnMatrix(Text, ref TextPositionUserStruct, ref TextValueUserStruct);
+            HierarchyUserStruct = Hierarchy(MatrixUser, TextPositionUserStruct);
+            WriteFile(CreateRemoveText(RemovePosition, MatrixFile, MatrixUser, TextPositionFile, TextPositionUserStruct,
+                TextValueFile, TextValueUserStruct, HierarchyFile, HierarchyUserStruct), FileName);
 
 
         }
@@ -448,7 +447,7 @@ namespace TextMaster
         private int[,] StartRemoveStruct(string[,] MatrixUser, string[,] MatrixFile, int[] HierarchyFile)
         {
             int[,] RemovePosition = new int[2, 1000];
-            int L = 1;
+            int numRemove = 1;
             ViewText viewText = new ViewText();
             for (int i = 1; MatrixFile[1, i] != null; i++)
             {
@@ -461,9 +460,9 @@ namespace TextMaster
                             if (HierarchyFile[i] == HierarchyFile[j] && MatrixFile[1, j].ToLower() == "/" + MatrixFile[1, i].ToLower())
                             {
                                 // Pairs are stored from index 1 in ascending order.
-                                RemovePosition[0, L] = i;
-                                RemovePosition[1, L] = j;
-                                L++;
+                                RemovePosition[0, numRemove] = i;
+                                RemovePosition[1, numRemove] = j;
+                                numRemove++;
                                 // Jumping to the closing tag keeps blocks from overlapping, and a
                                 // match nested inside a found block is not recorded.
                                 i = j;
@@ -484,7 +483,7 @@ namespace TextMaster
         /// <param name="HierarchyFile"></param>
         /// <param name="StylizeFinding"></param>
         /// <returns></returns>
-        private string CreateRemoveText(int[,] RemovePosition, string[,] MatrixFile, string[,] MatrixUser, int[] TextPositionFile, int[] TextPositionUserSustem,
+        private string CreateRemoveText(int[,] RemovePosition, string[,] MatrixFile, string[,] MatrixUser, int[] TextPositionFile, int[] TextPositionUserStruct,
             string[] FileTextValue, string[] UserTextValue, int[] HierarchyFile, int[] HierarchyUserStruct)
         {
             string OutText = "";//Итоговый файл
@@ -493,9 +492,9 @@ namespace TextMaster
             int numUser = 1;
             bool nextEndLine = false;
             bool changeMatrix = false;
-            int numRemorak = 1;
+            int numRemove = 1;
             for (int i = 1; MatrixFile[1, i] != null; i++)
-                if (RemovePosition[0, numRemorak] <= i && RemovePosition[1, numRemorak] >= i)
+                if (RemovePosition[0, numRemove] <= i && RemovePosition[1, numRemove] >= i)
                 {
                     // Each found block gets the whole replacement, its text included.
                     numUser = 1;
@@ -526,7 +525,7 @@ namespace TextMaster
                             changeMatrix = false;
                         if (MatrixUser[1, k + 1] != null && "/" + MatrixUser[1, k].ToLower() == MatrixUser[1, k + 1].ToLower())
                         {
-                                if (TextPositionUserSustem[numUser] == k)
+                                if (TextPositionUserStruct[numUser] == k)
                                 {
                                     Current += UserTextValue[numUser];
                                     numUser++;
@@ -537,7 +536,7 @@ namespace TextMaster
                                     OutText += Current;
                             continue;
                         }
-                            if (TextPositionUserSustem[numUser] == k)
+                            if (TextPositionUserStruct[numUser] == k)
                             {
                                 Current += UserTextValue[numUser];
                                 numUser++;
@@ -547,7 +546,7 @@ namespace TextMaster
                         else
                                 OutText = OutText + Current + "\r\n";
                     }
-                    i = RemovePosition[1, numRemorak];
+                    i = RemovePosition[1, numRemove];
                     // File text entries inside the removed block are skipped; the 0 check stops at
                     // the end of the list. The text after its closing tag follows the replacement.
                     while (i > TextPositionFile[num] && TextPositionFile[num] != 0)
@@ -558,7 +557,7 @@ namespace TextMaster
                         num++;
                         nextEndLine = true;
                     }
-                    numRemorak++;
+                    numRemove++;
                 }
                 else
                 {
@@ -617,7 +616,7 @@ namespace TextMaster
             int[] TextPositionFile = new int[5000];
             string[] TextValueFile = new string[5000];
             int[] HierarchyFile = new int[5000];
-            int[] TextPositionUserSustem = new int[1000];
+            int[] TextPositionUserStruct = new int[1000];
             ViewText viewText = new ViewText();
             // GetFirstTeg takes the words of the first <...> in each string; word 0 is the tag
             // name.
@@ -635,29 +634,29 @@ namespace TextMaster
                 {
                     if (viewText.SubMass(OldPropertyUserMass, MatrixFile, i))
                     {
-                        // TextPositionUserSustem is reused as a 1-based list of matched tag
+                        // TextPositionUserStruct is reused as a 1-based list of matched tag
                         // indexes, ending at 0.
-                        TextPositionUserSustem[j] = i;
+                        TextPositionUserStruct[j] = i;
                         j++;
                         changeFile = true;
                     }
 
                 }
             }
-            for (int i = 1; TextPositionUserSustem[i] != 0; i++)
+            for (int i = 1; TextPositionUserStruct[i] != 0; i++)
             {
                 int k = 1;
                 // Row k takes word k - 1, so the new name lands in row 1 and its attributes
                 // follow.
                 for (; NewPropertyUserMass[k - 1] != null; k++)
-                    MatrixFile[k, TextPositionUserSustem[i]] = NewPropertyUserMass[k - 1];
+                    MatrixFile[k, TextPositionUserStruct[i]] = NewPropertyUserMass[k - 1];
                 // This copies the null after the last new word, which ends the column there. A
                 // matched tag img alt="" src="a" title="t" replaced by img alt="x" gets row 3 set
                 // to null, so src and title are no longer read.
-                MatrixFile[k, TextPositionUserSustem[i]] = NewPropertyUserMass[k - 1];
+                MatrixFile[k, TextPositionUserStruct[i]] = NewPropertyUserMass[k - 1];
             }
             // Output here is always re-indented, whatever Stylize is set to.
-            RemoveFile(CreateText(MatrixFile, TextPositionFile, TextValueFile, HierarchyFile, true), FileName);
+            WriteFile(CreateText(MatrixFile, TextPositionFile, TextValueFile, HierarchyFile, true), FileName);
         }
 
     }
